@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class quitGame : MonoBehaviour
+{
+   public void QuitApp()
+   {
+       // Has no effect when running inside the editor.
+       Application.Quit();
+   }
+}
