@@ -27,8 +27,7 @@ public class GameTests
     [InlineData(1, "Time Left: 27", "hit Obstacle")]
     [InlineData(1, "LevelCompletePanel", "hit End")]
     [InlineData(1, "Level2 | Level2 |", "hit End", "click loadNextLvl")]
-    [InlineData(2, "DeathParticles(Clone)", "run 30.1")]
-    [InlineData(2, "TimeUpAnim", "run 30.1")]
+    [InlineData(2, "TimeUpAnim, Timer, Score, LevelName, Main Camera, Ground, Obstacle, End, Quit, DeathParticles(Clone)", "run 30.1")]
     [InlineData(2, "Time Left: 30", "run 30.1", "click timeUp")]
     [InlineData(1, "Time Left: 29", "hold left", "run 4")]
     [InlineData(1, "Time Left: 30", "hit Ground")]
@@ -37,7 +36,7 @@ public class GameTests
         Assert.Contains(shown, Run(scene, commands));
     }
 
-    // The rules: death at zero, also past it; no time-up once complete; Ground completes nothing.
+    // The rules: death at zero or past it; no time-up once complete; Ground completes nothing.
     [Theory]
     [InlineData(2, "Player", "run 30.1")]
     [InlineData(1, "Player", "run 27.5", "hit Obstacle", "run 0.02")]
