@@ -25,7 +25,7 @@ public class player : MonoBehaviour
     void Update()
     {
         // Exact equality works only because GameManager clamps countDown to zero.
-        if(gameManager.countDown == 0)
+        if(gameManager.countDown == 0 && !checkLvlComp)
         {
             Die();
         }

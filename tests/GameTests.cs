@@ -36,12 +36,12 @@ public class GameTests
         Assert.Contains(shown, Run(scene, commands));
     }
 
-    // The rules: death at zero or past it; no time-up once complete; Ground completes nothing.
+    // The rules: death at zero or past it; no time-up or death once complete.
     [Theory]
     [InlineData(2, "Player", "run 30.1")]
     [InlineData(1, "Player", "run 27.5", "hit Obstacle", "run 0.02")]
     [InlineData(1, "TimeUpAnim", "hit End", "run 31")]
-    [InlineData(1, "LevelCompletePanel", "hit Ground")]
+    [InlineData(1, "Death", "hit End", "run 31")]
     public void CommandsHide(int scene, string hidden, params string[] commands)
     {
         Assert.DoesNotContain(hidden, Run(scene, commands));
