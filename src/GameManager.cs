@@ -40,13 +40,13 @@ public class GameManager : MonoBehaviour
 
     void LevelName()
     {
-        levelName.text = SceneManager.GetActiveScene().name.ToString();
+        levelName.text = SceneManager.GetActiveScene().name;
     }
 
     void Timer()
     {
         // Counts down in seconds regardless of frame rate.
-        countDown -= 1 * Time.deltaTime;
+        countDown -= Time.deltaTime;
         timer.text = "Time Left: " + countDown.ToString("0");
 
         // Clamped to zero so the player's exact equality check against zero can fire.
